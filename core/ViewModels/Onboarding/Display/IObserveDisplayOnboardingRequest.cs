@@ -1,0 +1,9 @@
+using System;
+
+namespace DeepL.ViewModels.Onboarding.Display
+{
+    public interface IObserveDisplayOnboardingRequest
+    {
+        IObservable<OnboardingPage> ObserveDisplayOnboardingRequests { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace DeepL.Views.Helper
+{
+    public interface ICurrentActiveWindow
+    {
+        Window GetCurrentActiveWindow();
+    }
+}
