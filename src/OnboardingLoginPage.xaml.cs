@@ -31,6 +31,7 @@ namespace DeepL.Views.Onboarding
             if (Parent is FrameworkElement parent &&
                 parent.DataContext is OnboardingViewModel viewModel)
             {
+                PrivacyPolicyTextBlock.Inlines.Clear();
                 PrivacyPolicyTextBlock.Inlines.AddRange(
                     BuildPrivacyPolicyTextInlines(viewModel.VisitPrivacyPolicyCommand));
             }

@@ -39,6 +39,7 @@ namespace DeepL.Views.Onboarding
             // A view model found on an earlier load is kept if the parent no longer provides one.
             if (viewModel != null)
             {
+                ShortcutInSettingsTextBlock.Inlines.Clear();
                 ShortcutInSettingsTextBlock.Inlines.AddRange(BuildSettingsTextInlines(viewModel.OpenSettingsCommand));
             }
         }

@@ -46,6 +46,10 @@ namespace DeepL.Views.Onboarding
             {
                 onboarding = onboardingFactory(startPage);
                 onboarding.Closed += OnboardingClosed;
+                // These handlers are added once for each onboarding window and removed when it
+                // closes.
+                parentWindow.Closing += OnClosingParentWindow;
+                parentWindow.Closed += OnClosedParentWindow;
             }
 
             if (onboarding.WindowState == WindowState.Minimized)
@@ -54,10 +58,6 @@ namespace DeepL.Views.Onboarding
             }
 
             onboarding.Owner = parentWindow;
-            // These handlers are added on every Display call and removed when the onboarding
-            // window closes.
-            parentWindow.Closing += OnClosingParentWindow;
-            parentWindow.Closed += OnClosedParentWindow;
             wantToShow = true;
             // If the parent has not rendered yet, showing is deferred to OnContentRendered.
             if (parentContentRendered)
@@ -87,6 +87,14 @@ namespace DeepL.Views.Onboarding
 
             if (parentWindowIsClosing || parentWindowIsClosed)
             {
+                return;
+            }
+
+            // A window that is already shown is only brought to the front, as showing it modally
+            // again would throw.
+            if (onboardingWindow.IsVisible)
+            {
+                onboardingWindow.Activate();
                 return;
             }
 
