@@ -72,7 +72,7 @@ namespace DeepL.Views.Onboarding
             {
                 // The null check only covers a resource that is not a Style, because a missing key
                 // makes FindResource throw.
-                var buttonStyle = FindResource("BlueHighlightHyperlinkWithoutUnderlineStyle") as Style;
+                var linkStyle = FindResource("BlueHighlightHyperlinkWithoutUnderlineStyle") as Style;
 
                 var settingsLink = new Hyperlink();
                 var settingsButtonText = currentTextsViewModel.CurrentTexts.instant_viewer_onboarding_change_settings;
@@ -80,9 +80,9 @@ namespace DeepL.Views.Onboarding
                 settingsLink.Command = openSettingsCommand;
                 // The link runs the settings command and also closes this window.
                 settingsLink.Click += CloseButton_OnClick;
-                if (buttonStyle != null)
+                if (linkStyle != null)
                 {
-                    settingsLink.Style = buttonStyle;
+                    settingsLink.Style = linkStyle;
                 }
 
                 var beforeLink = helpSentenceText.Substring(0, separatorIndex);

@@ -50,9 +50,9 @@ namespace DeepL.Views.Onboarding
         /// </summary>
         private IEnumerable<Inline> BuildSettingsTextInlines(ICommand settingsCommand)
         {
-            string text1 = currentTextsViewModel.CurrentTexts.onboarding_shortcut_change;
+            string changeInSettingsText = currentTextsViewModel.CurrentTexts.onboarding_shortcut_change;
 
-            var separatorIndex = text1.IndexOf(separator, StringComparison.Ordinal);
+            var separatorIndex = changeInSettingsText.IndexOf(separator, StringComparison.Ordinal);
 
             if (separatorIndex >= 0)
             {
@@ -62,16 +62,16 @@ namespace DeepL.Views.Onboarding
                 linkInline.Style = FindResource("BlueHighlightHyperlinkWithoutUnderlineStyle") as Style;
 
                 // Clicking the link runs the settings command and then closes the hosting window.
-                linkInline.Click += (e, s) => { CloseWindow(); };
+                linkInline.Click += (_, __) => { CloseWindow(); };
 
-                var before = text1.Substring(0, separatorIndex);
-                var after = text1.Substring(separatorIndex + separator.Length);
+                var before = changeInSettingsText.Substring(0, separatorIndex);
+                var after = changeInSettingsText.Substring(separatorIndex + separator.Length);
                 return new List<Inline> { new Run(before), linkInline, new Run(after) };
             }
 
             return new List<Inline>
             {
-                new Run(text1 + " " + currentTextsViewModel.CurrentTexts.app_settings)
+                new Run(changeInSettingsText + " " + currentTextsViewModel.CurrentTexts.app_settings)
             };
         }
 

@@ -37,7 +37,7 @@ namespace DeepL.Views.Onboarding
             KeyDown += OnKeyDown;
             
 
-            ContentRendered += (e, s) =>
+            ContentRendered += (_, __) =>
             {
                 // Toggling Topmost brings the window to the front without keeping it above other
                 // windows. Activate and Focus then give it keyboard input.
@@ -51,7 +51,7 @@ namespace DeepL.Views.Onboarding
             Closed += (_, __) => onboardingViewModel.Dispose();
         }
 
-        private void OnKeyDown(object s, KeyEventArgs e)
+        private void OnKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
             {

@@ -62,7 +62,7 @@ namespace DeepL.Views.Onboarding
             // If the parent has not rendered yet, showing is deferred to OnContentRendered.
             if (parentContentRendered)
             {
-                TryShowOnBoardingDialog(onboarding);
+                TryShowOnboardingDialog(onboarding);
             }
         }
 
@@ -74,11 +74,11 @@ namespace DeepL.Views.Onboarding
                 // The handler is removed after the first deferred show, so later renders do not
                 // open the dialog again.
                 parentWindow.ContentRendered -= OnContentRendered;
-                TryShowOnBoardingDialog(onboarding);
+                TryShowOnboardingDialog(onboarding);
             }
         }
 
-        private void TryShowOnBoardingDialog(Window onboardingWindow)
+        private void TryShowOnboardingDialog(Window onboardingWindow)
         {
             if (onboardingWindow == null)
             {
