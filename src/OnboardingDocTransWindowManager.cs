@@ -1,5 +1,4 @@
 using System;
-using System.Reactive;
 using DeepL.ViewModels.Onboarding;
 using DeepL.ViewModels.Onboarding.Display;
 using DeepL.Views.Helper;
@@ -25,7 +24,7 @@ namespace DeepL.Views.Onboarding
             // Every request shows the dialog, and disposing the manager stops further requests
             // from opening it.
             subscription = displayOnboardingDocTrans.ObserveDisplayOnboardingDocTransPage.Subscribe(
-                (Unit _) => dialogHelper.ShowDialog());
+                _ => dialogHelper.ShowDialog());
         }
 
         public void Dispose()

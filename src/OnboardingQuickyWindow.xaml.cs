@@ -75,8 +75,7 @@ namespace DeepL.Views.Onboarding
                 var linkStyle = FindResource("BlueHighlightHyperlinkWithoutUnderlineStyle") as Style;
 
                 var settingsLink = new Hyperlink();
-                var settingsButtonText = currentTextsViewModel.CurrentTexts.instant_viewer_onboarding_change_settings;
-                settingsLink.Inlines.Add(settingsButtonText);
+                settingsLink.Inlines.Add(currentTextsViewModel.CurrentTexts.instant_viewer_onboarding_change_settings);
                 settingsLink.Command = openSettingsCommand;
                 // The link runs the settings command and also closes this window.
                 settingsLink.Click += CloseButton_OnClick;
